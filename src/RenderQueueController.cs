@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class RenderQueueController : MonoBehaviour {
+	public GameObject target;
+	public int oldRenderQueue = 0;
+	public int order = 0;
+
+	public void ChangeTarget( GameObject obj ) {
+		target = obj;
+		// Draws relative to the target's render queue, offset by order, so it stays in front of or
+		// behind it.
+		renderer.material.renderQueue = target.GetComponentInChildren<Renderer>().material.renderQueue + order;
+	}
+
+	void Start() {
+		if( target == null ) {
+			if( renderer ) {
+				oldRenderQueue = renderer.material.renderQueue;
+				// Without a target, order is used as an absolute queue value; the old value is
+				// kept only for a renderer on this object.
+				renderer.material.renderQueue = order;
+			} else {
+				Renderer[] childrens = GetComponentsInChildren<Renderer>();
+				foreach( Renderer children in childrens ) {
+					children.material.renderQueue = order;
+				}
+			}
+		} else {
+			ChangeTarget( target );
+		}
+	}
+}
