@@ -28,7 +28,7 @@ public class NGMath {
 		Debug.Log( "Angle180 angle = " + angle );
 		float returnVal = angle;
 		// Example: 370 becomes 10 and -190 becomes 170; exactly 180 becomes -180.
-		while( 180 <= Mathf.Abs( returnVal ) ) {
+		while( 180 <= returnVal || returnVal < -180 ) {
 			returnVal -= 360 * Mathf.Sign( returnVal );
 		}
 		Debug.Log( "Angle180 newAngle = " + returnVal );
