@@ -19,11 +19,6 @@ public class MenuTests : Scene
 		Frames(1);
 	}
 
-	static string Text(string name)
-	{
-		return GameObject.Find(name).GetComponent<UILabel>().text;
-	}
-
 	static StageBtnClick Stage(string name)
 	{
 		return GameObject.Find(name).GetComponent<StageBtnClick>();

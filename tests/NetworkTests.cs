@@ -26,11 +26,6 @@ public class NetworkTests : Scene
 		Frames(2);
 	}
 
-	static string Text(string name)
-	{
-		return GameObject.Find(name).GetComponent<UILabel>().text;
-	}
-
 	[Fact]
 	public void TimeAttackPageAndResultShowTheServersReplies()
 	{

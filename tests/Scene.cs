@@ -41,6 +41,11 @@ public abstract class Scene : IDisposable
 		File.WriteAllText(PlayerPrefs.path, text.Replace(';', '\n'));
 	}
 
+	protected static string Text(string name)
+	{
+		return GameObject.Find(name).GetComponent<UILabel>().text;
+	}
+
 	// A listener on this machine behind the proxy setting; answer gets the path and query, null is a 404.
 	protected static void Serve(Func<string, string> answer)
 	{
