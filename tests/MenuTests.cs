@@ -165,6 +165,7 @@ public class MenuTests : Scene
 	[Fact]
 	public void TimeAttackStartsAtStageOneAndItsRetryStartsOver()
 	{
+		Serve(url => null);
 		Start("");
 		Press("01_MainBG");
 		MenuScene.Send("Theme ClickTimeAttack");
