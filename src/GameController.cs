@@ -35,7 +35,12 @@ public class GameController : MonoBehaviour
 	
 	public string GetDataName()
 	{
-		return gameMode + " ";
+		return GetDataName(gameMode);
+	}
+	
+	static string GetDataName(GameMode mode)
+	{
+		return mode + " ";
 	}
 	
 	public int GetGameCoin()
@@ -48,7 +53,7 @@ public class GameController : MonoBehaviour
 		int total = 0;
 		foreach(GameMode mode in System.Enum.GetValues(typeof(GameMode)))
 			for(int nStage = 1; nStage <= RP3D.maxStageChallenge; nStage++)
-				total += PlayerPrefs.GetInt(mode + " Award " + nStage);
+				total += PlayerPrefs.GetInt(GetDataName(mode) + "Award " + nStage);
 		return total;
 	}
 	

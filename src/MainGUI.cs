@@ -73,6 +73,7 @@ public class MainGUI : MonoBehaviour
 	public void RefreshGarage()
 	{
 		int coin = GameController.instance.GetGameCoin();
+		int selected = RP3D.GetCarIndex();
 		foreach(GarageSelect slot in garageSelects)
 		{
 			int i = slot.carIndex;
@@ -84,7 +85,7 @@ public class MainGUI : MonoBehaviour
 				slot.HideBuyButton();
 			else
 				slot.ChangeBuyButton(carPrices[i] <= coin);
-			slot.ShowSelect(i == RP3D.GetCarIndex());
+			slot.ShowSelect(i == selected);
 		}
 		
 		pages[(int)GUIMode.GARAGE].GetComponent<GarageGUI>().Refresh();
