@@ -19,13 +19,11 @@ public class RP3D {
 
 	public static void ChangeCar( int index ) {
 		PlayerPrefs.SetInt( "SelectedCar", index );
-		// Only the cached index gives the car name, so GetCarName shows the default car until
-		// ChangeCar is called.
 		carIndex = index;
 	}
 
 	public static string GetCarName() {
-		return "Car" + carIndex;
+		return "Car" + GetCarIndex();
 	}
 
 	void Start() {
