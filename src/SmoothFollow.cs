@@ -18,7 +18,7 @@ public class SmoothFollow : MonoBehaviour {
     public float rotationY = 0;
     private float WantedRotationY = 0;
     public float distanceSpeed = 15;
-    public float wantedDistance;
+    public float wantedDistance = 20f;
     public float WantedAngle = 45;
 
     bool enablePanning = false;

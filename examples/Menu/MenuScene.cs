@@ -125,7 +125,6 @@ public static class MenuScene
 		new GameObject(RP3D.GetCarName()).transform.parent = car.transform;
 		SmoothFollow camera = new GameObject("Main Camera").AddComponent<SmoothFollow>();
 		camera.target = car.transform;
-		camera.wantedDistance = camera.distance;
 
 		GameObject ui = new GameObject("UI Root");
 		ui.SetActive(false);
