@@ -13,12 +13,17 @@ public class URLButton : MonoBehaviour
 	void OnClick () { Application.OpenURL(url); }
 	
 	/// <summary>
-	/// url is overwritten with androidURL at start, so the inspector's url and iPhoneURL are not
-	/// used.
+	/// url is overwritten at start with the platform's URL where one is set.
 	/// </summary>
 	void Start()
 	{
-		url = androidURL;
+#if UNITY_IPHONE
+		string platformURL = iPhoneURL;
+#else
+		string platformURL = androidURL;
+#endif
+		if(!string.IsNullOrEmpty(platformURL))
+			url = platformURL;
 	}
 	
 	void Update()
