@@ -83,9 +83,8 @@ public class NGConfig : NScript {
 					if (parts.Length > 1)
 						value = parts[1];
 
-					// Hashtable.Add throws on a duplicate section and key, which aborts the rest
-					// of the parse.
-					keyPairs.Add(sectionPair, value);
+					// A key repeated in a section keeps its last value.
+					keyPairs[sectionPair] = value;
 				}
 			}	
 		}
