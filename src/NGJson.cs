@@ -23,9 +23,9 @@ public class NGJson {
 		if( data == null || data[ index ] == null )
 			return null;
 
-		// Finds the key followed by a quote, colon and space; quoted values have their quotes
+		// Finds the quoted key followed by a colon and space; quoted values have their quotes
 		// removed, others run up to the next comma.
-		string[] splitData = data[ index ].Split( new string[1] { key + "\": " }, System.StringSplitOptions.None );
+		string[] splitData = data[ index ].Split( new string[1] { "\"" + key + "\": " }, System.StringSplitOptions.None );
 		if( splitData.Length > 1 && splitData[ 1 ] != null ) {
 			string[] val = splitData[ 1 ].Split( ',' );
 			if( val[ 0 ][ 0 ] == '\"' ) {
