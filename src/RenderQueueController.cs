@@ -8,8 +8,15 @@ public class RenderQueueController : MonoBehaviour {
 	public void ChangeTarget( GameObject obj ) {
 		target = obj;
 		// Draws relative to the target's render queue, offset by order, so it stays in front of or
-		// behind it.
-		renderer.material.renderQueue = target.GetComponentInChildren<Renderer>().material.renderQueue + order;
+		// behind it; without a renderer of its own, its children's renderers are set.
+		int renderQueue = target.GetComponentInChildren<Renderer>().material.renderQueue + order;
+		if( renderer ) {
+			renderer.material.renderQueue = renderQueue;
+		} else {
+			foreach( Renderer children in GetComponentsInChildren<Renderer>() ) {
+				children.material.renderQueue = renderQueue;
+			}
+		}
 	}
 
 	void Start() {
