@@ -8,6 +8,7 @@ public class DisableObjects : MonoBehaviour {
 
 	public GameObject theObject;
 	private Renderer[] renders;
+	private int inside = 0;
 	
 	// Use this for initialization
 	void Start () {
@@ -21,11 +22,14 @@ public class DisableObjects : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(){
+		inside++;
 		foreach (Renderer r in renders)
 			r.enabled = false;
 	}
 	
 	void OnTriggerExit(){
+		if (--inside > 0)
+			return;
 		foreach (Renderer r in renders)
 			r.enabled = true;
 	}

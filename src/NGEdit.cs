@@ -57,6 +57,6 @@ public class NGEdit : NGElement {
 		}
 		
 		// The text is offset by 20,14 unscaled units inside the field.
-		NGG.LabelRatio(NGGUI.LAYOUT.LayoutLT, new Rect(GetPosition().x+20*ratio, GetPosition().y+14*ratio, GetPosition().width, GetPosition().height), str, gsTemp);
+		NGG.LabelRatio(NGGUI.LAYOUT.LayoutLT, new Rect(GetPosition().x+20, GetPosition().y+14, GetPosition().width, GetPosition().height), str, gsTemp);
 	}
 }

@@ -9,7 +9,7 @@ public class NGNum : NGElement {
 	bool reverse;
 
 	public NGNum( NGGUI.LAYOUT layout, Rect rect, string format, int number, int gap = 0 , bool reverse = false) : base( layout, rect, null ) {
-		this.number = number;
+		ChangeNumber( number );
 		this.gap = gap;
 		this.reverse = reverse;
 
