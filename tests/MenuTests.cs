@@ -41,9 +41,13 @@ public class MenuTests : Scene
 		Start("");
 		AssertPage(MainGUI.GUIMode.MAIN_MENU);
 		Assert.True(AdMobAndroid.bannerShown);
+		URLButton share = new GameObject("Share").AddComponent<URLButton>();
+		share.url = "http://share.example/game";
+		Frames(1);
 		Press("05_MoreBtn");
 		MenuScene.Send("06_Rate OnClick");
-		Assert.Equal(new[] { "http://more.example/games", "http://rate.example/game" }, Application.openedURLs);
+		share.SendMessage("OnClick");
+		Assert.Equal(new[] { "http://more.example/games", "http://rate.example/game", "http://share.example/game" }, Application.openedURLs);
 
 		Press("01_MainBG");
 		AssertPage(MainGUI.GUIMode.THEME);

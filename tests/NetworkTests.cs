@@ -57,7 +57,7 @@ public class NetworkTests : Scene
 	[Fact]
 	public void ConfigIsDownloadedAndParsedBySection()
 	{
-		Serve(url => url == "/RP3D/RP3D_Mini/Android/Config.txt" ? "top=1\n[Main]\n# level=0\nurl=http://a.example/?x=1\nlevel=7\n\n[Ads]\nlevel=3\nempty=\n" : null);
+		Serve(url => url == "/RP3D/RP3D_Mini/Android/Config.txt" ? "top=1\n[Main]\n# level=0\nurl=http://a.example/?x=1\nlevel=5\nlevel=7\n\n[Ads]\nlevel=3\nempty=\n" : null);
 		NGConfig config = new GameObject("Config").AddComponent<NGConfig>();
 		string error = "not called";
 		config.StartCoroutine(config.Download(e => error = e));

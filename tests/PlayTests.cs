@@ -18,7 +18,6 @@ public class PlayTests : Scene
 		GameObject car = new GameObject("Car");
 		SmoothFollow camera = new GameObject("Camera").AddComponent<SmoothFollow>();
 		camera.target = car.transform;
-		camera.wantedDistance = camera.distance;
 		Frames(1);
 		Near(new Vector3(0, 14.14f, -14.14f), camera.transform.position);
 		car.transform.position = new Vector3(10, 0, 0);
@@ -152,6 +151,11 @@ public class PlayTests : Scene
 		GameObject back = new GameObject("Back");
 		back.AddComponent<Renderer>();
 		back.AddComponent<RenderQueueController>().order = 1000;
+		GameObject group = new GameObject("Group");
+		GameObject part = new GameObject("Part");
+		part.transform.parent = group.transform;
+		Renderer partRenderer = part.AddComponent<Renderer>();
+		group.AddComponent<RenderQueueController>().target = target;
 
 		Log.Print("dropped");
 		UILabel log = new GameObject("Log").AddComponent<UILabel>();
@@ -159,6 +163,7 @@ public class PlayTests : Scene
 		Frames(1);
 		Log.Print("lap 1");
 		Assert.Equal(3005, renderer.material.renderQueue);
+		Assert.Equal(3000, partRenderer.material.renderQueue);
 		Assert.Equal(1000, back.GetComponent<Renderer>().material.renderQueue);
 		Assert.Equal(2000, back.GetComponent<RenderQueueController>().oldRenderQueue);
 		Assert.Equal("lap 1\n", log.text);
@@ -173,6 +178,7 @@ public class PlayTests : Scene
 		Assert.Equal("7", json.GetData(0, "n"));
 		Assert.Equal("x", json.GetData(1, "value"));
 		Assert.Equal("", json.GetData(0, "rank"));
+		Assert.Equal("3", new NGJson("{\"toprank\": \"1\", \"rank\": \"3\"}").GetData(0, "rank"));
 
 		Assert.Equal(10f, NGMath.Angle180(370f), 3);
 		Assert.Equal(170f, NGMath.Angle180(-190f), 3);
@@ -192,5 +198,9 @@ public class PlayTests : Scene
 		Assert.Same(car, RP3D.GetCliusCar());
 		named.transform.parent = null;
 		Assert.Null(RP3D.GetCliusCar());
+		// A selection saved in an earlier run names the car.
+		Prefs("SelectedCar=3");
+		new GameObject("Car3").transform.parent = player.transform;
+		Assert.Same(car, RP3D.GetCliusCar());
 	}
 }
