@@ -1,18 +1,12 @@
-using System.Collections.Generic;
 using UnityEngine;
 public class NguiButton : MonoBehaviour
 {
-    private static Dictionary<string, int> df;
     enum CLICKTYPE
     {
         PRESSTRUE,
         PRESSFALSE,
         CLICK
     }
-    public NguiButton()
-    {
-    }
-
     private void Start()
     {
     }
@@ -26,23 +20,23 @@ public class NguiButton : MonoBehaviour
     /// NGUI sends OnPress with true on press and false on release; buttons are dispatched by their
     /// object name.
     /// </summary>
-    private void OnPress(bool bFlag)
+    private void OnPress(bool pressed)
     {
-        Debug.Log("OnPress       : " + base.gameObject.name + ", Flag : " + bFlag);
-        if (bFlag)
+        Debug.Log("OnPress       : " + gameObject.name + ", Flag : " + pressed);
+        if (pressed)
         {
-            this.ButtonType(base.gameObject.name, NguiButton.CLICKTYPE.PRESSTRUE);
+            ButtonType(gameObject.name, CLICKTYPE.PRESSTRUE);
         }
         else
         {
-            this.ButtonType(base.gameObject.name, NguiButton.CLICKTYPE.PRESSFALSE);
+            ButtonType(gameObject.name, CLICKTYPE.PRESSFALSE);
         }
     }
 
-    private void ButtonType(string sName, NguiButton.CLICKTYPE eType = NguiButton.CLICKTYPE.PRESSTRUE)
+    private void ButtonType(string sName, CLICKTYPE eType = CLICKTYPE.PRESSTRUE)
     {
         // Only the press itself acts, so an action fires once per touch and not again on release.
-        if (eType != NguiButton.CLICKTYPE.PRESSTRUE)
+        if (eType != CLICKTYPE.PRESSTRUE)
         {
             return;
         }
