@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 
-using NG;
-
 namespace NG{
 	/// <summary>
 	/// Singleton that downloads files with WWW and writes them to disk; instance is set in Awake,
@@ -40,8 +38,7 @@ namespace NG{
 		}
 
 		public static bool Exist(string path){
-			bool result = File.Exists(path);
-			return result;
+			return File.Exists(path);
 		}
 		
 		private void SaveFile(string path, byte[] byteData){
@@ -54,8 +51,6 @@ namespace NG{
 			fs.Write(byteData, 0, byteData.Length);
 			
 			fs.Close();
-			
-			FileInfo fileInfo = new FileInfo(path);
 		}
 		
 		private void DownloadedFile(string error){

@@ -68,10 +68,9 @@ namespace NG{
 		/// and rect.y are measured inward from that edge.
 		/// </summary>
 		public static NGRect Layout(LAYOUT layoutType, NGRect rect, NGSize size){
-			NGRect rtResult = new NGRect();
 			// This aliases the caller's object, so the input rect is changed in place and
 			// returned.
-			rtResult = rect;
+			NGRect rtResult = rect;
 			
 			if(layoutType == LAYOUT.LayoutLT){
 				// (0, 0)
@@ -109,7 +108,7 @@ namespace NG{
 		/// unscaled units and a ratio of 0 divides by zero.
 		/// </summary>
 		public static Rect Layout(LAYOUT layoutParent, Rect rectParent, LAYOUT layout, Rect rectChild){
-			Rect rtParent = Layout(layoutParent, rectParent, new NGSize((float)Screen.width/NGG.GetRatio(), (float)Screen.height/NGG.GetRatio()));
+			Rect rtParent = Layout(layoutParent, rectParent, new NGSize(Screen.width/NGG.GetRatio(), Screen.height/NGG.GetRatio()));
 			
 			// The child keeps its own size and is anchored inside the parent's bounds with the
 			// same edge-offset rules.
