@@ -36,8 +36,8 @@ public class PracticePage : MonoBehaviour
 			stageButtons[i].UnLock();
 			stageButtons[i].SetStage(nStage);
 			
-			int award = PlayerPrefs.GetInt(string.Format(GameController.instance.GetDataName() + "Award " + nStage));
-			int lapTime = PlayerPrefs.GetInt(string.Format(GameController.instance.GetDataName() + "Lap Time " + nStage));
+			int award = PlayerPrefs.GetInt(GameController.instance.GetDataName() + "Award " + nStage);
+			int lapTime = PlayerPrefs.GetInt(GameController.instance.GetDataName() + "Lap Time " + nStage);
 
 			stageButtons[i].Show(award, lapTime);
 		}

@@ -34,8 +34,8 @@ public class StagePage : MonoBehaviour
 			}
 			else
 			{
-				int award = PlayerPrefs.GetInt(string.Format(GameController.instance.GetDataName() + "Award " + nStage));
-				int lapTime = PlayerPrefs.GetInt(string.Format(GameController.instance.GetDataName() + "Lap Time " + nStage));
+				int award = PlayerPrefs.GetInt(GameController.instance.GetDataName() + "Award " + nStage);
+				int lapTime = PlayerPrefs.GetInt(GameController.instance.GetDataName() + "Lap Time " + nStage);
 				stageButtons[i].Show(award, lapTime);
 				
 				// With clearStage 2, stages 1 to 3 are unlocked and stage 4 onward is locked.
