@@ -59,13 +59,11 @@ public class SmoothFollow : MonoBehaviour {
 
         // Manual dragging cancels any spring-back in progress.
         this.rallback = false;
-        Vector2 pab = (position - this.oldPosition);
+        Vector2 delta = position - this.oldPosition;
         this.oldPosition = position;
-        float deltax = pab.x;
-        float deltay = pab.y;
 
-        this.rotationY = this.rotationY + deltax * this.dragSpeedX * Time.deltaTime;
-        this.angle += deltay * this.dragSpeedY * Time.deltaTime;
+        this.rotationY = this.rotationY + delta.x * this.dragSpeedX * Time.deltaTime;
+        this.angle += delta.y * this.dragSpeedY * Time.deltaTime;
         // Pitch is kept between 20 and 80 degrees.
         this.angle = Mathf.Min(Mathf.Max(20, this.angle), 80);
     }
@@ -134,13 +132,13 @@ public class SmoothFollow : MonoBehaviour {
         }
 
     currentRotationAngle = wantedRotationAngle;
-		Vector3 origin = this.transform.position - this.target.position;
+		Vector3 toCamera = this.transform.position - this.target.position;
 	// The ray starts rayOriginDistance out from the target, so colliders closer than that are
 	// never hit.
-	Vector3 offset = this.target.position + (origin.normalized * this.rayOriginDistance);
-		Ray ray = new Ray(offset,origin);
+	Vector3 rayOrigin = this.target.position + (toCamera.normalized * this.rayOriginDistance);
+		Ray ray = new Ray(rayOrigin,toCamera);
 		
-Debug.DrawLine(offset, offset + origin, Color.green);
+Debug.DrawLine(rayOrigin, rayOrigin + toCamera, Color.green);
 
     RaycastHit hit;
     
