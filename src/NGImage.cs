@@ -27,12 +27,12 @@ public class NGImage : NGElement {
 		// Fraction of the current blink cycle in [0,1); the image shows only in the part after the
 		// off share.
 		float t = playTime / ( blinkOnTime + blinkOffTime ) - (int)( playTime / ( blinkOnTime + blinkOffTime ) );
-		bool f = ( blinkOffTime / ( blinkOnTime + blinkOffTime ) ) < t;
+		bool visible = ( blinkOffTime / ( blinkOnTime + blinkOffTime ) ) < t;
 
 		// Both times zero would divide by zero above, so this forces the image to always show.
-		if( blinkOnTime == 0 && blinkOffTime == 0 ) f = true;
+		if( blinkOnTime == 0 && blinkOffTime == 0 ) visible = true;
 
-		if( f )
+		if( visible )
 			NGG.DrawTextureRatio( NGGUI.LAYOUT.LayoutLT, GetPosition(), texture );
 
 		playTime += Time.deltaTime;
