@@ -13,8 +13,8 @@ public class RenderQueueController : MonoBehaviour {
 		if( renderer ) {
 			renderer.material.renderQueue = renderQueue;
 		} else {
-			foreach( Renderer children in GetComponentsInChildren<Renderer>() ) {
-				children.material.renderQueue = renderQueue;
+			foreach( Renderer child in GetComponentsInChildren<Renderer>() ) {
+				child.material.renderQueue = renderQueue;
 			}
 		}
 	}
@@ -27,9 +27,9 @@ public class RenderQueueController : MonoBehaviour {
 				// kept only for a renderer on this object.
 				renderer.material.renderQueue = order;
 			} else {
-				Renderer[] childrens = GetComponentsInChildren<Renderer>();
-				foreach( Renderer children in childrens ) {
-					children.material.renderQueue = order;
+				Renderer[] childRenderers = GetComponentsInChildren<Renderer>();
+				foreach( Renderer child in childRenderers ) {
+					child.material.renderQueue = order;
 				}
 			}
 		} else {
